@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The scene, SoundManager's source and LevelManager.instance are shared, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on a fresh scene holding a started SoundManager and both players' loot controls
+/// with their three named slots, as the level scene has them; the speaker's lines are caught.
+/// </summary>
+public abstract class Level
+{
+    readonly StringWriter speaker = new StringWriter();
+
+    protected Level()
+    {
+        SceneManager.LoadScene(0);
+        Make("SoundManager", "Untagged", typeof(AudioSource), typeof(SoundManager)).SendMessage("Start");
+        Inventory("P1").slots = new[] { Make("Slot"), Make("Slot (1)"), Make("Slot (2)") };
+        Inventory("P2").slots = new[] { Make("Slot2"), Make("Slot2 (1)"), Make("Slot2 (2)") };
+        Inventory("P1").isFull = new bool[3];
+        Inventory("P2").isFull = new bool[3];
+        Console.SetOut(speaker);
+    }
+
+    protected static GameObject Make(string name, string tag = "Untagged", params Type[] components)
+    {
+        var gameObject = new GameObject(name) { tag = tag };
+        foreach (var type in components) gameObject.AddComponent(type);
+        return gameObject;
+    }
+
+    protected static GameObject Prefab(string name, string tag = "Untagged", params Type[] components)
+    {
+        var prefab = Make(name, tag, components);
+        prefab.SetActive(false);
+        return prefab;
+    }
+
+    /// <summary>The player's Inventory or Inventory2, on LootControlP1 or LootControlP2.</summary>
+    protected static dynamic Inventory(string player)
+    {
+        var lootControl = GameObject.Find("LootControl" + player) ?? Make("LootControl" + player, "Untagged", player == "P1" ? typeof(Inventory) : typeof(Inventory2));
+        return lootControl.GetComponent<MonoBehaviour>();
+    }
+
+    protected static string[] Icons(GameObject slot) => slot.transform.Cast<Transform>().Select(icon => icon.gameObject.name).ToArray();
+
+    /// <summary>The clips played since the last call, in order.</summary>
+    protected string Heard()
+    {
+        var lines = speaker.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+        speaker.GetStringBuilder().Clear();
+        return string.Join(", ", lines.Select(line => line.Replace("speaker: ", "")));
+    }
+}
