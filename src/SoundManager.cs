@@ -44,6 +44,9 @@ public class SoundManager : MonoBehaviour
             case "badLoot":
             audioSrc.PlayOneShot(badLootSound);
             break;
+            case "step":
+            audioSrc.PlayOneShot(stepSound);
+            break;
             case "launch":
             audioSrc.PlayOneShot(launchSound);
             break;

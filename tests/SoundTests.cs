@@ -7,7 +7,8 @@ public class SoundTests : Level
     {
         SoundManager.PlaySound("respawn");
         SoundManager.PlaySound("launch");
-        Assert.Equal("7-respawn, 6-nave-huyendo", Heard());
+        SoundManager.PlaySound("step");
+        Assert.Equal("7-respawn, 6-nave-huyendo, 4-pisadas-espaciales", Heard());
 
         SoundManager.PlaySound("unknown");
         Assert.Equal("", Heard());
