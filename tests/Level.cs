@@ -19,24 +19,17 @@ public abstract class Level
     protected Level()
     {
         SceneManager.LoadScene(0);
-        Make("SoundManager", "Untagged", typeof(AudioSource), typeof(SoundManager)).SendMessage("Start");
-        Inventory("P1").slots = new[] { Make("Slot"), Make("Slot (1)"), Make("Slot (2)") };
-        Inventory("P2").slots = new[] { Make("Slot2"), Make("Slot2 (1)"), Make("Slot2 (2)") };
+        new GameObject("SoundManager", typeof(AudioSource), typeof(SoundManager)).SendMessage("Start");
+        Inventory("P1").slots = new[] { new GameObject("Slot"), new GameObject("Slot (1)"), new GameObject("Slot (2)") };
+        Inventory("P2").slots = new[] { new GameObject("Slot2"), new GameObject("Slot2 (1)"), new GameObject("Slot2 (2)") };
         Inventory("P1").isFull = new bool[3];
         Inventory("P2").isFull = new bool[3];
         Console.SetOut(speaker);
     }
 
-    protected static GameObject Make(string name, string tag = "Untagged", params Type[] components)
-    {
-        var gameObject = new GameObject(name) { tag = tag };
-        foreach (var type in components) gameObject.AddComponent(type);
-        return gameObject;
-    }
-
     protected static GameObject Prefab(string name, string tag = "Untagged", params Type[] components)
     {
-        var prefab = Make(name, tag, components);
+        var prefab = new GameObject(name, components) { tag = tag };
         prefab.SetActive(false);
         return prefab;
     }
@@ -44,7 +37,7 @@ public abstract class Level
     /// <summary>The player's Inventory or Inventory2, on LootControlP1 or LootControlP2.</summary>
     protected static dynamic Inventory(string player)
     {
-        var lootControl = GameObject.Find("LootControl" + player) ?? Make("LootControl" + player, "Untagged", player == "P1" ? typeof(Inventory) : typeof(Inventory2));
+        var lootControl = GameObject.Find("LootControl" + player) ?? new GameObject("LootControl" + player, player == "P1" ? typeof(Inventory) : typeof(Inventory2));
         return lootControl.GetComponent<MonoBehaviour>();
     }
 

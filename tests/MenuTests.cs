@@ -4,7 +4,7 @@ using Xunit;
 
 public class MenuTests : Level
 {
-    readonly MenuManager menu = Make("MenuManager", "Untagged", typeof(MenuManager)).GetComponent<MenuManager>();
+    readonly MenuManager menu = new GameObject("MenuManager", typeof(MenuManager)).GetComponent<MenuManager>();
 
     static int Loaded => SceneManager.GetActiveScene().buildIndex;
 

@@ -72,11 +72,12 @@ namespace UnityEngine
 
         public Transform transform => (Transform)components[0];
 
-        public GameObject(string name)
+        public GameObject(string name, params Type[] components)
         {
             this.name = name;
             Add(typeof(Transform));
             scene.Add(this);
+            foreach (var type in components) AddComponent(type);
         }
 
         internal override bool alive => !destroyed;
