@@ -41,6 +41,13 @@ public abstract class Level
         return lootControl.GetComponent<MonoBehaviour>();
     }
 
+    protected static bool[] IsFull(string player) => Inventory(player).isFull;
+
+    protected static GameObject[] Slots(string player) => Inventory(player).slots;
+
+    /// <summary>The collider of a new object with this tag, as a contact hands it on.</summary>
+    protected static Collider2D Collider(string tag) => new GameObject(tag, typeof(CircleCollider2D)) { tag = tag }.GetComponent<Collider2D>();
+
     protected static string[] Icons(GameObject slot) => slot.transform.Cast<Transform>().Select(icon => icon.gameObject.name).ToArray();
 
     /// <summary>The clips played since the last call, in order.</summary>

@@ -4,7 +4,9 @@ using Xunit;
 
 public class MenuTests : Level
 {
-    readonly MenuManager menu = new GameObject("MenuManager", typeof(MenuManager)).GetComponent<MenuManager>();
+    readonly MenuManager menu;
+
+    public MenuTests() => menu = new GameObject("MenuManager", typeof(MenuManager)).GetComponent<MenuManager>();
 
     static int Loaded => SceneManager.GetActiveScene().buildIndex;
 
