@@ -88,8 +88,6 @@ namespace UnityEngine
 
         internal Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
         public Component AddComponent(Type componentType)
         {
             var component = Add(componentType);
