@@ -20,6 +20,8 @@ public abstract class Level
     {
         SceneManager.LoadScene(0);
         new GameObject("SoundManager", typeof(AudioSource), typeof(SoundManager)).SendMessage("Start");
+        new GameObject("LootControlP1", typeof(Inventory));
+        new GameObject("LootControlP2", typeof(Inventory2));
         Inventory("P1").slots = new[] { new GameObject("Slot"), new GameObject("Slot (1)"), new GameObject("Slot (2)") };
         Inventory("P2").slots = new[] { new GameObject("Slot2"), new GameObject("Slot2 (1)"), new GameObject("Slot2 (2)") };
         Inventory("P1").isFull = new bool[3];
@@ -35,11 +37,7 @@ public abstract class Level
     }
 
     /// <summary>The player's Inventory or Inventory2, on LootControlP1 or LootControlP2.</summary>
-    protected static dynamic Inventory(string player)
-    {
-        var lootControl = GameObject.Find("LootControl" + player) ?? new GameObject("LootControl" + player, player == "P1" ? typeof(Inventory) : typeof(Inventory2));
-        return lootControl.GetComponent<MonoBehaviour>();
-    }
+    protected static dynamic Inventory(string player) => GameObject.Find("LootControl" + player).GetComponent<MonoBehaviour>();
 
     protected static bool[] IsFull(string player) => Inventory(player).isFull;
 
