@@ -42,16 +42,15 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion();
     }
 
+    /// <summary>Only the position is read, so only it is kept.</summary>
     public struct Rect
     {
-        public float x, y, width, height;
+        public float x, y;
 
         public Rect(float x, float y, float width, float height)
         {
             this.x = x;
             this.y = y;
-            this.width = width;
-            this.height = height;
         }
     }
 
