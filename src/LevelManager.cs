@@ -21,7 +21,7 @@ public class LevelManager : MonoBehaviour
     public Transform respawnPoint2_4;
     public GameObject playerPrefab2;
 
-    private int MagicNum;
+    private int respawnIndex;
 
 
     private void Awake()
@@ -39,23 +39,23 @@ public class LevelManager : MonoBehaviour
 
         // The integer Range excludes its upper bound, so the result is 0 to 3 and each point has a
         // one-in-four chance.
-        MagicNum = Random.Range(0, 4);
+        respawnIndex = Random.Range(0, 4);
 
         //Player1
-        if(MagicNum == 0)
+        if(respawnIndex == 0)
         {
             Instantiate(playerPrefab, respawnPoint1_1.position, Quaternion.identity);
 
         }
-        if(MagicNum == 1)
+        if(respawnIndex == 1)
         {
             Instantiate(playerPrefab, respawnPoint1_2.position, Quaternion.identity);
         }
-        if(MagicNum == 2)
+        if(respawnIndex == 2)
         {
             Instantiate(playerPrefab, respawnPoint1_3.position, Quaternion.identity);
         }
-        if(MagicNum == 3)
+        if(respawnIndex == 3)
         {
             Instantiate(playerPrefab, respawnPoint1_4.position, Quaternion.identity);
         }
@@ -68,23 +68,23 @@ public class LevelManager : MonoBehaviour
     {
         SoundManager.PlaySound("respawn");
 
-        MagicNum = Random.Range(0, 4);
+        respawnIndex = Random.Range(0, 4);
 
         //PLayer2
-        if(MagicNum == 0)
+        if(respawnIndex == 0)
         {
 
             Instantiate(playerPrefab2, respawnPoint2_1.position, Quaternion.identity);
         }
-        if(MagicNum == 1)
+        if(respawnIndex == 1)
         {
             Instantiate(playerPrefab2, respawnPoint2_2.position, Quaternion.identity);
         }
-        if(MagicNum == 2)
+        if(respawnIndex == 2)
         {
             Instantiate(playerPrefab2, respawnPoint2_3.position, Quaternion.identity);
         }
-        if(MagicNum == 3)
+        if(respawnIndex == 3)
         {
             Instantiate(playerPrefab2, respawnPoint2_4.position, Quaternion.identity);
         }
